@@ -34,8 +34,10 @@ namespace CameraSelectionPluginControl
                 // A non-null value that is not a SimPluginProxy throws InvalidCastException here.
                 // Null is accepted and leaves both combos empty.
                 _simPluginProxy = (SimPluginProxy)value;
+                _initializing = true;
                 PopulateAudioSource();
                 PopulateVideoSource();
+                _initializing = false;
             }
         }
 
@@ -115,8 +117,8 @@ namespace CameraSelectionPluginControl
                 // Only an exact string match is selected. If no name matches, nothing is selected.
                 if (item.ToString() == devInfo)
                 {
-                    // Setting SelectedItem raises SelectionChanged, so each refresh sends command
-                    // 7 again for the device already in use. A failure shows the error box.
+                    // Setting SelectedItem raises SelectionChanged, which the handler skips while
+                    // _initializing is set, so no command 7 is sent for the device already in use.
                     _audioSourceCombo.SelectedItem = item;
                     break;
                 }
@@ -139,7 +141,7 @@ namespace CameraSelectionPluginControl
 
         private void _videoSourceCombo_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (_videoSourceCombo.SelectedItem != null)
+            if (!_initializing && _videoSourceCombo.SelectedItem != null)
             {
                 string ret = _simPluginProxy.InvokeProxy(6/*设置视频源 */, _videoSourceCombo.SelectedItem.ToString());
                 // Only the exact reply "true" counts as success. Any other text, including "True",
@@ -153,7 +155,7 @@ namespace CameraSelectionPluginControl
 
         private void _audioSourceCombo_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (_audioSourceCombo.SelectedItem != null)
+            if (!_initializing && _audioSourceCombo.SelectedItem != null)
             {
                 string ret = _simPluginProxy.InvokeProxy(7/*设置音频源 */, _audioSourceCombo.SelectedItem.ToString());
                 if (ret != "true")
