@@ -18,8 +18,8 @@ namespace CameraSelectionPluginControl
         private static readonly string _pluginName = "相机设置";
         public string PluginName { get { return _pluginName; } }
 
-        private static readonly uint _proxyId = 0x1005507;
-        public uint PluginId { get { return _proxyId; } }
+        private static readonly uint _pluginId = 0x1005507;
+        public uint PluginId { get { return _pluginId; } }
 
         /// <summary>
         /// Static, so every instance of this control shares the last proxy assigned to any of them.
