@@ -65,17 +65,17 @@ namespace CameraSelectionPluginControl
             if (_simPluginProxy != null)
             {
                 string ret = _simPluginProxy.InvokeProxy(0 /*视频设备个数*/, string.Empty);
-                int vi = 0;
+                int count = 0;
                 try
                 {
                     // A reply that is not a number leaves the count at 0, so the list stays empty
                     // without an error.
-                    vi = Int32.Parse(ret);
+                    count = Int32.Parse(ret);
                 }
                 catch
                 { }
 
-                for (int i = 0; i < vi; i++)
+                for (int i = 0; i < count; i++)
                 {
                     string name = _simPluginProxy.InvokeProxy(2 /*获取视频源名称*/, i.ToString());
                     _videoSourceCombo.Items.Add(name);
@@ -91,15 +91,15 @@ namespace CameraSelectionPluginControl
             if (_simPluginProxy != null)
             {
                 string ret = _simPluginProxy.InvokeProxy(1 /*音频设备个数*/, string.Empty);
-                int vi = 0;
+                int count = 0;
                 try
                 {
-                    vi = Int32.Parse(ret);
+                    count = Int32.Parse(ret);
                 }
                 catch
                 { }
 
-                for (int i = 0; i < vi; i++)
+                for (int i = 0; i < count; i++)
                 {
                     string name = _simPluginProxy.InvokeProxy(3 /*获取音频源名称*/, i.ToString());
                     _audioSourceCombo.Items.Add(name);
